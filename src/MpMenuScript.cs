@@ -1,0 +1,48 @@
+using UnityEngine;
+using UnityEngine.UI;
+using UnityEngine.Networking;
+
+public class MpMenuScript : MonoBehaviour
+{
+    public Multi mult;
+
+    public Button GirisYap;
+    public Button Cikis;
+    public Button Esbul;
+
+    void Start()
+    {
+        // Multi is built with new here, while other scripts use Multi.Instance, so this may be a
+        // different object.
+        mult = new Multi();
+    }
+
+    void Update()
+    {
+       
+    }
+
+    /// <summary>
+    /// Sign-in state swaps the buttons: before sign-in only the sign-in button works; after it,
+    /// only match search and sign-out.
+    /// </summary>
+    public void girisYapildiMi (bool girisYapildiMii)
+    {
+        if (girisYapildiMii)
+        {
+            GirisYap.interactable = false;
+
+            Esbul.interactable = true;
+            Cikis.interactable = true;
+        }
+        else
+        {
+            GirisYap.interactable = true;
+
+            Esbul.interactable = false;
+            Cikis.interactable = false;
+        }
+    }
+
+    
+}
