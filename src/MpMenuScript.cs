@@ -12,9 +12,10 @@ public class MpMenuScript : MonoBehaviour
 
     void Start()
     {
-        // Multi is built with new here, while other scripts use Multi.Instance, so this may be a
-        // different object.
-        mult = new Multi();
+        mult = Multi.Instance;
+        GirisYap.onClick.AddListener(() => mult.GirisYap(this));
+        Cikis.onClick.AddListener(() => mult.Cikis(this));
+        Esbul.onClick.AddListener(mult.Esbul);
     }
 
     void Update()
