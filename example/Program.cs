@@ -4,6 +4,7 @@
 using System;
 using System.Globalization;
 using System.Threading;
+using com.SyvaRen;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
@@ -22,7 +23,7 @@ static class Program
         int level = (int)Arguman(args, 3, 3);
 
         // Tilt steering, one second of physics steps; the platform, ten frames; the bike, one step
-        // in the air and one on the ground.
+        // in the air, one on the ground and one after leaving it.
         Rigidbody govde = new GameObject("govde").AddComponent<Rigidbody>();
         govde.gameObject.AddComponent<Haraket>();
         Rigidbody platform = new GameObject("platform").AddComponent<Rigidbody>();
@@ -40,13 +41,14 @@ static class Program
         motor.gameObject.AddComponent<IsGround>();
         motor.gameObject.AddComponent<printer>().torque = 100;
         motor.transform.localEulerAngles = new Vector3(0, 0, Arguman(args, 4, 30));
-        motor.gameObject.SendMessage("Start");
-        foreach (string yer in new[] { "in the air", "on the ground" })
+        foreach (string mesaj in new[] { "Start", "OnCollisionEnter", "OnCollisionExit" })
         {
+            motor.gameObject.SendMessage(mesaj, new Collision());
             motor.gameObject.SendMessage("FixedUpdate");
-            Console.WriteLine($"bike at z {motor.transform.localEulerAngles.z} {yer}: torque {motor.angularVelocity}");
-            motor.gameObject.SendMessage("OnCollisionEnter", new Collision());
+            Console.WriteLine($"bike at z {motor.transform.localEulerAngles.z} after {mesaj}: torque so far {motor.angularVelocity}");
         }
+
+        Console.WriteLine($"leaderboard ID {Kamyon.leaderboard_bike_racing_leaderboard}, mirrored as {TrialsRiderMultiplayer.leaderboard_bike_racing_leaderboard}");
 
         // The menu: sign in, out, in again, then find a match, clicking only what can be clicked.
         SceneManager.LoadScene(0);
