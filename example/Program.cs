@@ -22,7 +22,7 @@ static class Program
         int arabaNo = (int)Arguman(args, 2, 1);
         int level = (int)Arguman(args, 3, 3);
 
-        // Tilt steering, one second of physics steps; the platform, ten frames; the bike, one step
+        // Tilt steering, one second of physics steps; the platform, ten of them; the bike, one step
         // in the air, one on the ground and one after leaving it.
         Rigidbody govde = new GameObject("govde").AddComponent<Rigidbody>();
         govde.gameObject.AddComponent<Haraket>();
@@ -33,10 +33,10 @@ static class Program
             govde.gameObject.SendMessage("FixedUpdate");
             if (i < 10)
             {
-                platform.gameObject.SendMessage("Update");
+                platform.gameObject.SendMessage("FixedUpdate");
             }
         }
-        Console.WriteLine($"tilt {Input.acceleration}: body after 1 s at {govde.position}; platform after 10 frames: velocity {platform.velocity}");
+        Console.WriteLine($"tilt {Input.acceleration}: body after 1 s at {govde.position}; platform after 10 steps: velocity {platform.velocity}");
         Rigidbody motor = new GameObject("motor").AddComponent<Rigidbody>();
         motor.gameObject.AddComponent<IsGround>();
         motor.gameObject.AddComponent<printer>().torque = 100;

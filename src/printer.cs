@@ -18,11 +18,11 @@ public class printer : MonoBehaviour
             {
                 // Scaling by fixedDeltaTime makes torque a per-second rate; with torque 100 and a
                 // 0.02 step, each call adds 2.
-                GetComponent<Rigidbody>().AddTorque(torque * transform.up * Time.fixedDeltaTime);
+                GetComponent<Rigidbody>().AddTorque(torque * -transform.forward * Time.fixedDeltaTime);
             }
             else if (transform.localEulerAngles.z % 180 > 90 && transform.localEulerAngles.z % 180 < 179)
             {
-                GetComponent<Rigidbody>().AddTorque(torque * -transform.up * Time.fixedDeltaTime);
+                GetComponent<Rigidbody>().AddTorque(torque * transform.forward * Time.fixedDeltaTime);
             }
         }
     }

@@ -124,17 +124,14 @@ namespace UnityEngine
         public Vector3 localEulerAngles { get => eulerAngles; set => eulerAngles = value; }
 
         /// <summary>
-        /// The local up axis, rotated by z, then x, then y degrees.
+        /// The local forward axis, rotated by x, then y degrees.
         /// </summary>
-        public Vector3 up
+        public Vector3 forward
         {
             get
             {
-                double r = Math.PI / 180, x = eulerAngles.x * r, y = eulerAngles.y * r, z = eulerAngles.z * r;
-                return new Vector3(
-                    (float)(-Math.Sin(z) * Math.Cos(y) + Math.Cos(z) * Math.Sin(x) * Math.Sin(y)),
-                    (float)(Math.Cos(z) * Math.Cos(x)),
-                    (float)(Math.Sin(z) * Math.Sin(y) + Math.Cos(z) * Math.Sin(x) * Math.Cos(y)));
+                double r = Math.PI / 180, x = eulerAngles.x * r, y = eulerAngles.y * r;
+                return new Vector3((float)(Math.Cos(x) * Math.Sin(y)), (float)-Math.Sin(x), (float)(Math.Cos(x) * Math.Cos(y)));
             }
         }
 

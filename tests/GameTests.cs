@@ -42,13 +42,13 @@ public class SinglePlayerTests
     }
 
     [Fact]
-    public void PlatformIsPushedEachFrame()
+    public void PlatformIsPushedEachPhysicsStep()
     {
         GameObject platform = new GameObject("platform");
         Rigidbody rigidbody = platform.AddComponent<Rigidbody>();
         platform.AddComponent<platformMove>();
-        platform.SendMessage("Update");
-        platform.SendMessage("Update");
+        platform.SendMessage("FixedUpdate");
+        platform.SendMessage("FixedUpdate");
         Assert.Equal(new Vector3(0, 0, 1), rigidbody.velocity);
     }
 
@@ -71,7 +71,7 @@ public class SinglePlayerTests
             bike.SendMessage(message, new Collision());
         }
         bike.SendMessage("FixedUpdate");
-        Near(bike.transform.up * (2f * direction), rigidbody.angularVelocity);
+        Near(bike.transform.forward * (-2f * direction), rigidbody.angularVelocity);
     }
 
     [Fact]
