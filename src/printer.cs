@@ -2,15 +2,15 @@ using UnityEngine;
 
 public class printer : MonoBehaviour
 {
-    IsGround gruondIs;
+    IsGround isGround;
     public float torque;
     void Start()
     {
-        gruondIs = GetComponent<IsGround>();
+        isGround = GetComponent<IsGround>();
     }
     void FixedUpdate()
     {
-        if (gruondIs.Ground)
+        if (isGround.Ground)
         {
             // Only angles between 1 and 89 after mod 180 push back; within 1 degree of upright or
             // flat, no torque.
