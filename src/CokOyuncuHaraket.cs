@@ -97,7 +97,6 @@ public class CokOyuncuHaraket : MonoBehaviour {
         // child.
         araba = PlayerPrefs.GetInt("varsayilan");
         VeriListesi = new List<byte>();
-        Multi mun = Multi.Instance;
         masterof();
 
     }

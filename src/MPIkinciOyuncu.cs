@@ -18,8 +18,6 @@ public class MPIkinciOyuncu : MonoBehaviour
     void Start()
     {
 
-        Multi mult = Multi.Instance;
-
         if (LayerDegissinMi)
         {
             // After 3 seconds the object moves to layer 0, likely keeping it out of collisions for
@@ -44,8 +42,6 @@ public class MPIkinciOyuncu : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-
-        Multi mult = Multi.Instance;
 
         eskiKonum = yeniKonum;
         yeniKonum = gelenKonum;
